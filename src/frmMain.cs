@@ -694,6 +694,7 @@ namespace RDAdminPro
       // domain, 9 remote connect, 10 server information. Reordering the designer list changes what
       // each line here switches.
       treeviewContextMenu.Items[3].Enabled = true;
+      treeviewContextMenu.Items[4].Enabled = true;
       // The node's image key is its type: Globe marks a user group, Screen1 a server and Group1 a
       // domain. The edit and refresh handlers branch on the same keys, so a new node type needs a
       // key of its own.

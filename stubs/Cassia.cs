@@ -83,7 +83,7 @@ namespace Cassia
 
   class TerminalServer : ITerminalServer
   {
-    XElement data;
+    bool open;
 
     public TerminalServer(string name)
     {
@@ -92,22 +92,28 @@ namespace Cassia
 
     public string ServerName { get; private set; }
 
+    // Like the Windows call, opening only records the server: an unknown or shut down server fails
+    // at its first query.
     public void Open()
     {
-      data = TerminalServicesManager.World.Elements("Server").FirstOrDefault(s =>
-        string.Equals((string)s.Attribute("Name"), ServerName, StringComparison.OrdinalIgnoreCase) && s.Attribute("Down") == null);
-      if (data == null)
-        throw new InvalidOperationException("The RPC server is unavailable: " + ServerName);
+      open = true;
     }
 
     public void Close()
     {
-      data = null;
+      open = false;
     }
 
     XElement Data
     {
-      get { return data ?? throw new InvalidOperationException("The server " + ServerName + " is not open."); }
+      get
+      {
+        if (!open)
+          throw new InvalidOperationException("The connection to " + ServerName + " is not open.");
+        return TerminalServicesManager.World.Elements("Server").FirstOrDefault(s => s.Attribute("Down") == null
+          && string.Equals((string)s.Attribute("Name"), ServerName, StringComparison.OrdinalIgnoreCase))
+          ?? throw new InvalidOperationException("The RPC server is unavailable: " + ServerName);
+      }
     }
 
     public IList<ITerminalServicesSession> GetSessions()

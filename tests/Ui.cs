@@ -55,6 +55,15 @@ namespace RDAdminPro.Tests
     protected Telerik.WinControls.UI.RadTreeView Tree { get { return Field<Telerik.WinControls.UI.RadTreeView>("treeServer"); } }
     protected Telerik.WinControls.UI.RadGridView Grid { get { return Field<Telerik.WinControls.UI.RadGridView>("radGridView1"); } }
 
+    /// <summary>Selects the node and opens its context menu, as a right-click does.</summary>
+    protected Telerik.WinControls.UI.RadContextMenu Open(Telerik.WinControls.UI.RadTreeNode node)
+    {
+      Tree.SelectedNode = node;
+      node.ContextMenu.Show(Tree, System.Drawing.Point.Empty);
+      node.ContextMenu.Close();
+      return node.ContextMenu;
+    }
+
     protected IList<ITerminalServicesSession> Sessions
     {
       get { return (IList<ITerminalServicesSession>)Grid.DataSource ?? new ITerminalServicesSession[0]; }
@@ -89,6 +98,17 @@ namespace RDAdminPro.Tests
         run();
       }
       Assert.Empty(queue);
+    }
+
+    /// <summary>Types each value into the control named before it, then presses the dialog's OK.</summary>
+    protected Action<Form> Ok(params string[] fields)
+    {
+      return f =>
+      {
+        for (int i = 0; i < fields.Length; i += 2)
+          Find<Control>(f, fields[i]).Text = fields[i + 1];
+        f.AcceptButton.PerformClick();
+      };
     }
 
     protected static Action<Form> Reply(DialogResult result)
