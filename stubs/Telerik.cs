@@ -159,7 +159,7 @@ namespace Telerik.WinControls.UI
   {
     public static void BestFit(this DataGridViewColumn column)
     {
-      column.Width = column.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+      column.DataGridView.AutoResizeColumn(column.Index, DataGridViewAutoSizeColumnMode.AllCells);
     }
   }
 
@@ -339,6 +339,7 @@ namespace Telerik.WinControls.UI
   public class RadTreeView : TreeView, ISupportInitialize
   {
     string filter = "";
+    bool building;
 
     public delegate void TreeViewEventHandler(object sender, RadTreeViewEventArgs e);
 
@@ -385,11 +386,13 @@ namespace Telerik.WinControls.UI
     internal void Rebuild()
     {
       RadTreeNode selected = SelectedNode;
+      building = true;
       BeginUpdate();
       base.Nodes.Clear();
       Fill(base.Nodes, Nodes);
       SelectedNode = selected;
       EndUpdate();
+      building = false;
     }
 
     void Fill(TreeNodeCollection view, IEnumerable<RadTreeNode> nodes)
@@ -407,13 +410,15 @@ namespace Telerik.WinControls.UI
 
     protected override void OnAfterExpand(TreeViewEventArgs e)
     {
-      ((RadTreeNode)e.Node.Tag).expanded = true;
+      if (!building)
+        ((RadTreeNode)e.Node.Tag).expanded = true;
       base.OnAfterExpand(e);
     }
 
     protected override void OnAfterCollapse(TreeViewEventArgs e)
     {
-      ((RadTreeNode)e.Node.Tag).expanded = false;
+      if (!building)
+        ((RadTreeNode)e.Node.Tag).expanded = false;
       base.OnAfterCollapse(e);
     }
 
