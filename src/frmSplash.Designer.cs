@@ -22,7 +22,6 @@ namespace RDAdminPro
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
       this.ShowInTaskbar = false;
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-      this.TopMost = true;
       this.ResumeLayout(false);
     }
   }

@@ -98,7 +98,7 @@ namespace RDAdminPro.Tests
         DateTime end = DateTime.Now.AddSeconds(20);
         while (Said.Count < 3 && DateTime.Now < end)
           Application.DoEvents();
-      }, f => { Find<NumericUpDown>(f, "numTimeout").Value = 1; Ok("txtMessage", "Restart now?", "txtCaption", "Admin")(f); }, Reply(DialogResult.Yes), Reply(DialogResult.OK));
+      }, f => { Field<NumericUpDown>("numTimeout", f).Value = 1; Ok("txtMessage", "Restart now?", "txtCaption", "Admin")(f); }, Reply(DialogResult.Yes), Reply(DialogResult.OK));
       Assert.Equal(new[] { "Admin", "Yes" }, Said.Skip(1));
     }
 

@@ -47,11 +47,6 @@ namespace RDAdminPro.Tests
       return (T)owner.GetType().GetField(name, Any).GetValue(owner);
     }
 
-    protected T Find<T>(Form form, string name) where T : Control
-    {
-      return (T)form.Controls.Find(name, true).Single();
-    }
-
     protected Telerik.WinControls.UI.RadTreeView Tree { get { return Field<Telerik.WinControls.UI.RadTreeView>("treeServer"); } }
     protected Telerik.WinControls.UI.RadGridView Grid { get { return Field<Telerik.WinControls.UI.RadGridView>("radGridView1"); } }
 
@@ -100,13 +95,13 @@ namespace RDAdminPro.Tests
       Assert.Empty(queue);
     }
 
-    /// <summary>Types each value into the control named before it, then presses the dialog's OK.</summary>
+    /// <summary>Types each value into the dialog's control named before it, then presses the dialog's OK.</summary>
     protected Action<Form> Ok(params string[] fields)
     {
       return f =>
       {
         for (int i = 0; i < fields.Length; i += 2)
-          Find<Control>(f, fields[i]).Text = fields[i + 1];
+          Field<Control>(fields[i], f).Text = fields[i + 1];
         f.AcceptButton.PerformClick();
       };
     }
@@ -116,7 +111,7 @@ namespace RDAdminPro.Tests
       return f => f.DialogResult = result;
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
       foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
         form.Close();
