@@ -75,6 +75,17 @@ namespace RDAdminPro.Tests
       Assert.Equal("Download the upgrade file error", Said.Last());
     }
 
+    [Fact]
+    public void UpdateMenuRunsTheCheckOnDemand()
+    {
+      File.WriteAllText("noupdate", "");
+      Start();
+      Serve(new Dictionary<string, string> { { "/list.xml", "<UpdateList />" } });
+      string result = null;
+      Click("miUpdate", f => { Field<Button>("btnCheck", f).PerformClick(); result = Field<Label>("lblResult", f).Text; f.Close(); });
+      Assert.Equal("No update was installed.", result);
+    }
+
     public override void Dispose()
     {
       listener?.Close();
