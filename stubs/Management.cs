@@ -64,13 +64,16 @@ namespace System.Management
       host = path.TrimStart('\\').Split('\\')[0];
     }
 
+    public bool IsConnected { get; private set; }
+
     public void Connect()
     {
       IEnumerable<IPAddress> own = NetworkInterface.GetAllNetworkInterfaces()
         .SelectMany(n => n.GetIPProperties().UnicastAddresses).Select(u => u.Address);
       try
       {
-        if (Dns.GetHostAddresses(host).Any(a => IPAddress.IsLoopback(a) || own.Contains(a)))
+        IsConnected = Dns.GetHostAddresses(host).Any(a => IPAddress.IsLoopback(a) || own.Contains(a));
+        if (IsConnected)
         {
           return;
         }
@@ -95,7 +98,10 @@ namespace System.Management
 
     public ManagementObjectCollection Get()
     {
-      scope.Connect();
+      if (!scope.IsConnected)
+      {
+        scope.Connect();
+      }
       ManagementObjectCollection list = new ManagementObjectCollection();
       string dmi = "/sys/class/dmi/id/";
       switch (query.QueryString.Split(' ').Last())
