@@ -970,12 +970,12 @@ namespace RDAdminPro
 
     void itmQuestion_Click(object sender, EventArgs e)
     {
-      // The question runs on a worker task. The call waits for the user's answer until the
-      // timeout, and this keeps that wait off the UI thread.
-      Task.Factory.StartNew(() => AskQuestion());
+      // The call waits for the user's answer until the timeout. AskQuestion runs that wait on a
+      // worker task and keeps the dialogs and the grid on the UI thread.
+      AskQuestion();
     }
 
-    void AskQuestion()
+    async void AskQuestion()
     {
       try
       {
@@ -987,9 +987,14 @@ namespace RDAdminPro
         {
           ITerminalServicesSession currentSession = GetSelectedSession();
           // The last argument makes the call wait for a reply. The timeout comes from the dialog
-          // in seconds. The result is shown with the responding user's name.
-          RemoteMessageBoxResult response = currentSession.MessageBox(message, msg.MessageCaption, msg.GetMessageBoxButton(), msg.MessageIcon,
-            RemoteMessageBoxDefaultButton.Button1, RemoteMessageBoxOptions.RightAlign, TimeSpan.FromSeconds(msg.GetTimeout()), true);
+          // in seconds. The result is shown with the responding user's name. The dialog's values are
+          // read here, on the UI thread, before the wait.
+          string caption = msg.MessageCaption;
+          RemoteMessageBoxButtons buttons = msg.GetMessageBoxButton();
+          RemoteMessageBoxIcon icon = msg.MessageIcon;
+          TimeSpan timeout = TimeSpan.FromSeconds(msg.GetTimeout());
+          RemoteMessageBoxResult response = await Task.Factory.StartNew(() => currentSession.MessageBox(message, caption, buttons, icon,
+            RemoteMessageBoxDefaultButton.Button1, RemoteMessageBoxOptions.RightAlign, timeout, true));
           MessageBox.Show(response.ToString(), "Response from: " + currentSession.UserName);
         }
         msg.Close();

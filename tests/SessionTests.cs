@@ -92,14 +92,17 @@ namespace RDAdminPro.Tests
     {
       Start();
       Assert.False(Item("Ask question", 0, 1).Enabled);
+      bool[] onWorker = new bool[2];
       Answer(() =>
       {
         Item("Ask question", 1).PerformClick();
         DateTime end = DateTime.Now.AddSeconds(20);
         while (Said.Count < 3 && DateTime.Now < end)
           Application.DoEvents();
-      }, f => { Field<NumericUpDown>("numTimeout", f).Value = 1; Ok("txtMessage", "Restart now?", "txtCaption", "Admin")(f); }, Reply(DialogResult.Yes), Reply(DialogResult.OK));
+      }, f => { onWorker[0] = f.InvokeRequired; Field<NumericUpDown>("numTimeout", f).Value = 1; Ok("txtMessage", "Restart now?", "txtCaption", "Admin")(f); },
+        Reply(DialogResult.Yes), f => { onWorker[1] = f.InvokeRequired; f.DialogResult = DialogResult.OK; });
       Assert.Equal(new[] { "Admin", "Yes" }, Said.Skip(1));
+      Assert.Equal(new[] { false, false }, onWorker);
     }
 
     [Fact]
