@@ -182,8 +182,10 @@ namespace RDAdminPro
           c.BestFit();
         string filename = "default.xml";
         // The saved layout is loaded after binding so its column settings override the BestFit
-        // widths. If the file is missing or unreadable, the catch clears the grid.
-        radGridView1.LoadLayout(filename);   
+        // widths. Until the first close has saved one, the BestFit widths stay. If the file is
+        // unreadable, the catch clears the grid.
+        if (System.IO.File.Exists(filename))
+          radGridView1.LoadLayout(filename);   
       }
       catch (Exception ex)
       {

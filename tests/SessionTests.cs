@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -13,7 +14,9 @@ namespace RDAdminPro.Tests
     [Fact]
     public void StartShowsTheSessionsOfLocalhost()
     {
+      File.Delete("default.xml");
       Start();
+      Assert.Empty(Said);
       Assert.Equal(new[] { "alice", "bob", "carol" }, Sessions.Select(s => s.UserName));
       Assert.Equal("localhost", Tree.Nodes[0].Nodes[0].ToolTipText);
     }
