@@ -39,13 +39,13 @@ namespace RDAdminPro
       {
         InitializeComponent();
         // Names by which the local machine is recognised: the two loopback forms, the host name
-        // and the first resolved address. itmInfo_Click compares the selected host against this
-        // list.
+        // and the first resolved address, all in lower case. itmInfo_Click compares the selected
+        // host, lowered, against this list.
         this._host = new List<String>();
         _host.Add("localhost");
         _host.Add("127.0.0.1");
         string localhostname = Dns.GetHostName();
-        _host.Add(localhostname);
+        _host.Add(localhostname.ToLower());
         IPHostEntry ipentry = Dns.GetHostByName(localhostname);
         // Only the first address of the host entry is recorded. Other addresses of this machine
         // are not treated as local.

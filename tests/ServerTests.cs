@@ -69,6 +69,7 @@ namespace RDAdminPro.Tests
     {
       Start();
       Tree.SelectedNode = Localhost;
+      Localhost.ToolTipText = System.Net.Dns.GetHostName();
       Dictionary<string, string> rows = Information().GroupBy(p => p.Name).ToDictionary(g => g.Key, g => g.First().Value);
       string total = Regex.Match(File.ReadAllText("/proc/meminfo"), @"MemTotal:\s+(\d+) kB").Groups[1].Value;
       Assert.Equal(long.Parse(total).ToString("N0", new System.Globalization.CultureInfo("en-US")) + " Kb", rows["Total Physical Memory"]);
