@@ -52,7 +52,7 @@ namespace RDAdminPro
         _host.Add(ipentry.AddressList[0].ToString());
 
         this.miConnectSessions.Click += new EventHandler(miConnectSessions_Click);
-        this.itmAddGroup.Click += new EventHandler(miInfo_Click);
+        this.itmAddGroup.Click += new EventHandler(itmAddGroup_Click);
         this.itmAdd.Click += new EventHandler(itmAdd_Click);
         this.itmDel.Click += new EventHandler(itmDel_Click);
         this.itmEdit.Click += new EventHandler(itmEdit_Click);
@@ -233,7 +233,7 @@ namespace RDAdminPro
         treeServer.SaveXML("server.xml", new Type[0]);
         //unregister eventhandler
         this.miConnectSessions.Click -= new EventHandler(miConnectSessions_Click);
-        this.itmAddGroup.Click -= new EventHandler(miInfo_Click);
+        this.itmAddGroup.Click -= new EventHandler(itmAddGroup_Click);
         this.itmAdd.Click -= new EventHandler(itmAdd_Click);
         this.itmDel.Click -= new EventHandler(itmDel_Click);
         this.itmEdit.Click -= new EventHandler(itmEdit_Click);
@@ -275,7 +275,7 @@ namespace RDAdminPro
     /// Wired to the "New Group" item. The group is created under the selected node with the Globe
     /// key, which marks it as a group.
     /// </summary>
-    void miInfo_Click(object sender, EventArgs e)
+    void itmAddGroup_Click(object sender, EventArgs e)
     {
       try
       {
