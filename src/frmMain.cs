@@ -564,7 +564,7 @@ namespace RDAdminPro
       frmUser login = new frmUser(ref user);
 
       String strUser = login.GetUserName();
-      String strPass = login.GetPasssword();
+      String strPass = login.GetPassword();
 
       // _host holds names for the local machine in lower case, so the selected host is lowered
       // before the lookup. Local targets are queried without credentials and skip the login
@@ -573,7 +573,7 @@ namespace RDAdminPro
       {
         login.ShowDialog();
         strUser = login.GetUserName();
-        strPass = login.GetPasssword();
+        strPass = login.GetPassword();
       }
       else
       {

@@ -27,7 +27,7 @@ namespace RDAdminPro
       return cancelled ? "" : user.UserName;
     }
 
-    public string GetPasssword()
+    public string GetPassword()
     {
       return cancelled ? "" : user.Password;
     }
