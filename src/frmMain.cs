@@ -472,7 +472,7 @@ namespace RDAdminPro
             }
             newgroup.ExpandAll();
             HideSplashLoader();
-            RadMessageBox.Show(string.Format("Found {0} new server.",servers.Count().ToString()), "Add domain", MessageBoxButtons.OK, RadMessageIcon.Info);
+            RadMessageBox.Show(string.Format("Found {0} new server.", servers.Count), "Add domain", MessageBoxButtons.OK, RadMessageIcon.Info);
           }
         }
       }
@@ -530,17 +530,16 @@ namespace RDAdminPro
           }
           // The count is taken before the merge so the message reports only servers that were not
           // already under the domain.
-          int number = newservers.Count();
+          int number = newservers.Count;
           treeServer.SelectedNode.Nodes.AddRange(newservers);
           // After the merge the children are sorted by display text, cleared and added back. The
           // result is one alphabetical list of old and new servers.
-          var s2 = treeServer.SelectedNode.Nodes.OrderBy(s => s.Text);
-          newservers = s2.ToList();
+          newservers = treeServer.SelectedNode.Nodes.OrderBy(s => s.Text).ToList();
           treeServer.SelectedNode.Nodes.Clear();
           treeServer.SelectedNode.Nodes.AddRange(newservers);
           treeServer.SelectedNode.ExpandAll();
           HideSplashLoader();
-          RadMessageBox.Show(string.Format("Found {0} new server.",number.ToString()), "Refresh domain", MessageBoxButtons.OK, RadMessageIcon.Info);
+          RadMessageBox.Show(string.Format("Found {0} new server.", number), "Refresh domain", MessageBoxButtons.OK, RadMessageIcon.Info);
         }
       }
       catch (Exception ex)
