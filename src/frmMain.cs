@@ -699,7 +699,7 @@ namespace RDAdminPro
       // The node's image key is its type: Globe marks a user group, Screen1 a server and Group1 a
       // domain. The edit and refresh handlers branch on the same keys, so a new node type needs a
       // key of its own.
-      switch (((RadTreeNode)treeServer.SelectedNode).ImageKey)
+      switch (treeServer.SelectedNode.ImageKey)
       {
         case IMG_GLOBE:
           treeviewContextMenu.Items[0].Enabled = false;
